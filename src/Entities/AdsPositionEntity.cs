@@ -1,0 +1,4 @@
+namespace GALREVAN.AdsMng.Entities
+{
+    public class AdsPositionEntity { }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace GALREVAN.AdsMng.Business.Models
+{
+    public class AdsContentResponseModel
+    {
+        public Guid Id { get; set; }
+        public string Code { get; set; }
+        public string PositionCode { get; set; }
+        public string Content { get; set; }
+        public Guid UpdatedBy { get; set; }
+    }
+}

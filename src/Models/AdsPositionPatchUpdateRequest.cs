@@ -1,0 +1,4 @@
+namespace GALREVAN.AdsMng.Business.Models
+{
+    public class AdsPositionPatchUpdateRequest { }
+}
