@@ -34,7 +34,7 @@ namespace GALREVAN.AdsMng.Business
         /// The actorId is the acting user recorded against the change, not the owner of the
         /// content.
         /// </summary>
-        Task<AdsContentEntity> SaveAsync(Guid applicationId, AdsContentEntity adsPosition, Guid actorId);
+        Task<AdsContentEntity> SaveAsync(Guid applicationId, AdsContentEntity adsContent, Guid actorId);
         Task<IEnumerable<AdsContentEntity>> SaveAsync(Guid applicationId, IEnumerable<AdsContentEntity> adsContents, Guid actorId);
         /// <summary>
         /// Partial update takes a request model rather than an entity, so only the fields it
